@@ -135,7 +135,8 @@ public class SoundManager : MonoBehaviour {
 
     void SetSoundFxButtons()
     {
-       
+        soundOffImage.SetActive(!SoundIsOn);
+        fxOffImage.SetActive(!FxIsOn);
     }
 
 

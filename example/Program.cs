@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+// The start: builds and loads the scene, then reads one command a line until the input ends or
+// the app quits, and after each command prints what the screen shows.
+var running = true;
+Application.quitting += () => { running = false; Console.WriteLine("the app quits"); };
+AppScene.Build();
+PlayerLoop.Load();
+Console.WriteLine(AppScene.Describe());
+while (running)
+{
+    if (!Console.IsInputRedirected) Console.Write("> ");
+    var line = Console.ReadLine();
+    if (line == null) break;
+    if (line.Trim().Length == 0) continue;
+    if (Console.IsInputRedirected) Console.WriteLine("> " + line);
+    try
+    {
+        var result = AppScene.Run(line);
+        if (result != null) Console.WriteLine("= " + AppScene.Format(result));
+    }
+    catch (Exception e)
+    {
+        Console.WriteLine("error: " + e.Message);
+    }
+    if (running) Console.WriteLine(AppScene.Describe());
+}
