@@ -115,8 +115,9 @@ public static class AppScene
                 PlayerLoop.RunFrame();
                 return result;
             case "tap":
-                PlayerLoop.Press(At(words[1]));
-                PlayerLoop.Release(At(words[1]));
+                var point = At(words[1]);
+                PlayerLoop.Press(point);
+                PlayerLoop.Release(point);
                 return null;
             case "swipe":
                 var from = At(words[1]);
