@@ -97,6 +97,32 @@ public static class AppScene
     }
 
     /// <summary>
+    /// Builds the wheel's scene in place of the app's: a Wheel with its controller, scrollbar and
+    /// DemoScroller, and three items beside it, each of which prints when it is chosen.
+    /// </summary>
+    public static void BuildWheel()
+    {
+        var wheel = AddCollider("Wheel", null, 0, 2);
+        Wire(wheel.AddComponent<DemoScroller>(), new Dictionary<string, object>
+            { ["wheelController"] = wheel.AddComponent<InfiniteWheel.InfiniteWheelController>(), ["scroll"] = wheel.AddComponent<Scrollbar>() });
+        for (int i = 1; i <= 3; i++)
+        {
+            var item = AddCollider("Item" + i, null, 2 + 2 * i, 1);
+            var name = item.name;
+            var wheelItem = item.AddComponent<InfiniteWheel.InfiniteWheelItem>();
+            wheelItem.onClick = () => Console.WriteLine("wheel: " + name + " chosen");
+            Wire(item.AddComponent<InfiniteWheel.InfiniteWheelCollider>(), new Dictionary<string, object> { ["ruletaItem"] = wheelItem });
+        }
+    }
+
+    /// <summary>What the wheel's scene shows now.</summary>
+    public static string DescribeWheel()
+    {
+        var scroller = Object.FindObjectsOfType<DemoScroller>().First();
+        return string.Format(CultureInfo.InvariantCulture, "wheel: offset {0}, scrollbar {1}", scroller.wheelController.offset, scroller.scroll.value);
+    }
+
+    /// <summary>
     /// Runs one command: click Type.Method [arg], tap Name, swipe Name dx, key Escape, wait seconds.
     /// Returns what a clicked method returns.
     /// </summary>

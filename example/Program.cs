@@ -2,12 +2,15 @@ using System;
 using UnityEngine;
 
 // The start: builds and loads the scene, then reads one command a line until the input ends or
-// the app quits, and after each command prints what the screen shows.
+// the app quits, and after each command prints what the screen shows. With the argument "wheel"
+// it builds the wheel's scene in place of the app's.
+var wheel = args.Length > 0 && args[0] == "wheel";
+Func<string> describe = wheel ? AppScene.DescribeWheel : AppScene.Describe;
 var running = true;
 Application.quitting += () => { running = false; Console.WriteLine("the app quits"); };
-AppScene.Build();
+if (wheel) AppScene.BuildWheel(); else AppScene.Build();
 PlayerLoop.Load();
-Console.WriteLine(AppScene.Describe());
+Console.WriteLine(describe());
 while (running)
 {
     if (!Console.IsInputRedirected) Console.Write("> ");
@@ -24,5 +27,5 @@ while (running)
     {
         Console.WriteLine("error: " + e.Message);
     }
-    if (running) Console.WriteLine(AppScene.Describe());
+    if (running) Console.WriteLine(describe());
 }

@@ -1,5 +1,6 @@
 // Stand-in for the two outside scripts of the "infinite wheel" control that src/ uses and that
-// can't be had: only the members that src/ calls, written from their callers.
+// can't be had: only the members that src/ calls, written from their callers. The wheel turns as
+// the real control does, with a drag over its own collider.
 using UnityEngine;
 
 namespace InfiniteWheel
@@ -14,7 +15,12 @@ namespace InfiniteWheel
 
     public class InfiniteWheelController : MonoBehaviour
     {
-        /// <summary>The wheel's scroll offset, set by whoever turns it.</summary>
+        /// <summary>The wheel's scroll offset: a drag over the wheel adds its length.</summary>
         public float offset;
+        float pressX;
+
+        void OnMouseDown() => pressX = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
+
+        void OnMouseUp() => offset += Camera.main.ScreenToWorldPoint(Input.mousePosition).x - pressX;
     }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using InfiniteWheel;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -157,32 +156,29 @@ public class JobTests : SceneTest
         Assert.Equal(new[] { ratioWidth, ratioHeight }, (int[])Run("click GUIManager.ScreenRatio"));
     }
 
+    void StartWheel()
+    {
+        PlayerLoop.Unload();
+        AppScene.BuildWheel();
+        PlayerLoop.Load();
+        Printed();
+    }
+
     [Fact]
     public void The_scrollbar_follows_the_wheel()
     {
-        var wheel = new GameObject("Wheel");
-        var scroller = wheel.AddComponent<DemoScroller>();
-        scroller.wheelController = wheel.AddComponent<InfiniteWheelController>();
-        scroller.scroll = wheel.AddComponent<Scrollbar>();
-        scroller.wheelController.offset = 2;
-        PlayerLoop.RunFrame();
-        Assert.Equal(0.6f, scroller.scroll.value, 5);
+        StartWheel();
+        Run("swipe Wheel 2");
+        Assert.Equal("wheel: offset 2, scrollbar 0.6", AppScene.DescribeWheel());
     }
 
     [Fact]
     public void A_click_released_on_a_wheel_item_fires_its_action()
     {
-        var clicks = 0;
-        var item = new GameObject("WheelItem");
-        item.transform.position = new Vector3(50, 50, 0);
-        item.AddComponent<BoxCollider2D>();
-        item.AddComponent<InfiniteWheelCollider>().ruletaItem = item.AddComponent<InfiniteWheelItem>();
-        item.GetComponent<InfiniteWheelItem>().onClick = () => clicks++;
-        PlayerLoop.Press(new Vector2(50, 50));
-        PlayerLoop.Release(new Vector2(50.2f, 50));
-        Assert.Equal(1, clicks);
-        PlayerLoop.Press(new Vector2(50, 50));
-        PlayerLoop.Release(new Vector2(60, 50));
-        Assert.Equal(1, clicks);
+        StartWheel();
+        Run("tap Item2", "swipe Item1 0.2");
+        Assert.Equal("wheel: Item2 chosen\nwheel: Item1 chosen\n", Printed().Replace("\r", ""));
+        Run("swipe Item1 -10");
+        Assert.Equal("", Printed());
     }
 }
