@@ -130,24 +130,28 @@ public class AnimalView : MonoBehaviour
     }
 
     /// <summary>
+    /// Index of the clip that the moving figure plays, so that its stop names the same clip.
+    /// </summary>
+    int ranVal;
+
+    /// <summary>
     /// tagName must equal "Object1" through "Object15" exactly, and the match is case-sensitive.
     /// Any other name does nothing.
     /// </summary>
     public void SetNowStage(string tagName)
     {
         System.Random r = new System.Random();
-        int ranVal;
         if (tagName.Equals("Object1"))
         {
-            // Next's upper bound is exclusive, so with three clips ranVal is 0, 1 or 2. An empty
-            // array gives 0, and the index below then throws.
-            ranVal = r.Next(0, Obj1Sound.Length);
             // Speed 0 means this figure is stopped, so the tap starts it. Otherwise the tap stops
             // it.
             if (animatVal.speed == 0)
             {
                 // This pauses every other figure before this figure's sound starts.
                 animatStates(animatVal);
+                // Next's upper bound is exclusive, so with three clips ranVal is 0, 1 or 2. An
+                // empty array gives 0, and the index below then throws.
+                ranVal = r.Next(0, Obj1Sound.Length);
                 SoundManager.instance.PlayOne(Obj1Sound[ranVal]);
   
                 
@@ -164,11 +168,11 @@ public class AnimalView : MonoBehaviour
         else if (tagName.Equals("Object2"))
         {
 
-            ranVal = r.Next(0, Obj2Sound.Length);
             if (animatVal2.speed == 0)
             {
 
                 animatStates(animatVal2);
+                ranVal = r.Next(0, Obj2Sound.Length);
                 SoundManager.instance.PlayOne(Obj2Sound[ranVal]);
             }
             else
@@ -179,11 +183,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object3"))
         {
-            ranVal = r.Next(0, Obj3Sound.Length);
             if (animatVal3.speed == 0)
             {
 
                 animatStates(animatVal3);
+                 ranVal = r.Next(0, Obj3Sound.Length);
                  SoundManager.instance.PlayOne(Obj3Sound[ranVal]);
             }
             else
@@ -194,11 +198,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object4"))
         {
-            ranVal = r.Next(0, Obj4Sound.Length);
             if (animatVal4.speed == 0)
             {
 
                 animatStates(animatVal4);
+                 ranVal = r.Next(0, Obj4Sound.Length);
                  SoundManager.instance.PlayOne(Obj4Sound[ranVal]);
             }
             else
@@ -209,11 +213,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object5"))
         {
-            ranVal = r.Next(0, Obj5Sound.Length);
             if (animatVal5.speed == 0)
             {
 
                 animatStates(animatVal5);
+                 ranVal = r.Next(0, Obj5Sound.Length);
                  SoundManager.instance.PlayOne(Obj5Sound[ranVal]);
             }
             else
@@ -224,11 +228,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object6"))
         {
-            ranVal = r.Next(0, Obj6Sound.Length);
             if (animatVal6.speed == 0)
             {
 
                 animatStates(animatVal6);
+                 ranVal = r.Next(0, Obj6Sound.Length);
                  SoundManager.instance.PlayOne(Obj6Sound[ranVal]);
             }
             else
@@ -239,11 +243,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object7"))
         {
-            ranVal = r.Next(0, Obj7Sound.Length);
             if (animatVal7.speed == 0)
             {
 
                 animatStates(animatVal7);
+                 ranVal = r.Next(0, Obj7Sound.Length);
                  SoundManager.instance.PlayOne(Obj7Sound[ranVal]);
             }
             else
@@ -254,11 +258,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object8"))
         {
-            ranVal = r.Next(0, Obj8Sound.Length);
             if (animatVal8.speed == 0)
             {
 
                 animatStates(animatVal8);
+                 ranVal = r.Next(0, Obj8Sound.Length);
                  SoundManager.instance.PlayOne(Obj8Sound[ranVal]);
             }
             else
@@ -269,11 +273,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object9"))
         {
-            ranVal = r.Next(0, Obj9Sound.Length);
             if (animatVal9.speed == 0)
             {
 
                 animatStates(animatVal9);
+                 ranVal = r.Next(0, Obj9Sound.Length);
                  SoundManager.instance.PlayOne(Obj9Sound[ranVal]);
             }
             else
@@ -284,11 +288,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object10"))
         {
-            ranVal = r.Next(0, Obj10Sound.Length);
             if (animatVal10.speed == 0)
             {
 
                 animatStates(animatVal10);
+                 ranVal = r.Next(0, Obj10Sound.Length);
                  SoundManager.instance.PlayOne(Obj10Sound[ranVal]);
             }
             else
@@ -299,11 +303,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object11"))
         {
-            ranVal = r.Next(0, Obj11Sound.Length);
             if (animatVal11.speed == 0)
             {
 
                 animatStates(animatVal11);
+                 ranVal = r.Next(0, Obj11Sound.Length);
                  SoundManager.instance.PlayOne(Obj11Sound[ranVal]);
             }
             else
@@ -314,11 +318,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object12"))
         {
-            ranVal = r.Next(0, Obj12Sound.Length);
             if (animatVal12.speed == 0)
             {
 
                 animatStates(animatVal12);
+                 ranVal = r.Next(0, Obj12Sound.Length);
                  SoundManager.instance.PlayOne(Obj12Sound[ranVal]);
             }
             else
@@ -329,11 +333,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object13"))
         {
-            ranVal = r.Next(0, Obj13Sound.Length);
             if (animatVal13.speed == 0)
             {
 
                 animatStates(animatVal13);
+                 ranVal = r.Next(0, Obj13Sound.Length);
                  SoundManager.instance.PlayOne(Obj13Sound[ranVal]);
             }
             else
@@ -344,11 +348,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object14"))
         {
-            ranVal = r.Next(0, Obj14Sound.Length);
             if (animatVal14.speed == 0)
             {
 
                 animatStates(animatVal14);
+                 ranVal = r.Next(0, Obj14Sound.Length);
                  SoundManager.instance.PlayOne(Obj14Sound[ranVal]);
             }
             else
@@ -359,11 +363,11 @@ public class AnimalView : MonoBehaviour
         }
         else if (tagName.Equals("Object15"))
         {
-            ranVal = r.Next(0, Obj15Sound.Length);
             if (animatVal15.speed == 0)
             {
 
                 animatStates(animatVal15);
+                 ranVal = r.Next(0, Obj15Sound.Length);
                  SoundManager.instance.PlayOne(Obj15Sound[ranVal]);
             }
             else

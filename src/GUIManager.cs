@@ -84,7 +84,7 @@ public class GUIManager : MonoBehaviour
             onListObject();
         }
 
-        else if (AnimalView.activeInHierarchy || InstrumentView || TransportView || ThingView)
+        else if (AnimalView.activeInHierarchy || InstrumentView.activeInHierarchy || TransportView.activeInHierarchy || ThingView.activeInHierarchy)
         {
             /* 리스트 뷰 뒤로가기 */
             onViewBackLink();

@@ -124,23 +124,25 @@ public class InstrumentView : MonoBehaviour
     }
 
     /// <summary>
+    /// Index of the clip drawn when an object starts, kept so that its stop names the same clip.
+    /// </summary>
+    int a;
+
+    /// <summary>
     /// An animator speed of 0 starts that object; any other speed stops it.
     /// </summary>
     public void SetNowStage(string tagName)
     {
-        // A sound index is drawn on every tap, so the stop branch may name a different clip from
-        // the one started. An empty sound array throws here.
+        // A sound index is drawn when an object starts; an empty sound array throws there.
         System.Random rand = new System.Random();
-
-        int a;
 
         if (tagName.Equals("Object1"))
         {
-            a = rand.Next(0, Obj1Sound.Length);
 
             if (animatVal.speed == 0f)
             {
                 animatStates(animatVal);
+                a = rand.Next(0, Obj1Sound.Length);
                 SoundManager.instance.PlayOne(Obj1Sound[a]);
             }
 
@@ -153,11 +155,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object2"))
         {
-            a = rand.Next(0, Obj2Sound.Length);
 
             if (animatVal2.speed == 0f)
             {
                 animatStates(animatVal2);
+                a = rand.Next(0, Obj2Sound.Length);
                 SoundManager.instance.PlayOne(Obj2Sound[a]);
             }
 
@@ -170,11 +172,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object3"))
         {
-            a = rand.Next(0, Obj3Sound.Length);
 
             if (animatVal3.speed == 0f)
             {
                 animatStates(animatVal3);
+                a = rand.Next(0, Obj3Sound.Length);
                 SoundManager.instance.PlayOne(Obj3Sound[a]);
             }
 
@@ -187,11 +189,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object4"))
         {
-            a = rand.Next(0, Obj4Sound.Length);
 
             if (animatVal4.speed == 0f)
             {
                 animatStates(animatVal4);
+                a = rand.Next(0, Obj4Sound.Length);
                 SoundManager.instance.PlayOne(Obj4Sound[a]);
             }
 
@@ -204,11 +206,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object5"))
         {
-            a = rand.Next(0, Obj5Sound.Length);
 
             if (animatVal5.speed == 0f)
             {
                 animatStates(animatVal5);
+                a = rand.Next(0, Obj5Sound.Length);
                 SoundManager.instance.PlayOne(Obj5Sound[a]);
             }
 
@@ -221,11 +223,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object6"))
         {
-            a = rand.Next(0, Obj6Sound.Length);
 
             if (animatVal6.speed == 0f)
             {
                 animatStates(animatVal6);
+                a = rand.Next(0, Obj6Sound.Length);
                 SoundManager.instance.PlayOne(Obj6Sound[a]);
             }
 
@@ -238,11 +240,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object7"))
         {
-            a = rand.Next(0, Obj7Sound.Length);
 
             if (animatVal7.speed == 0f)
             {
                 animatStates(animatVal7);
+                a = rand.Next(0, Obj7Sound.Length);
                 SoundManager.instance.PlayOne(Obj7Sound[a]);
             }
 
@@ -255,11 +257,11 @@ public class InstrumentView : MonoBehaviour
 
         else if (tagName.Equals("Object8"))
         {
-            a = rand.Next(0, Obj8Sound.Length);
 
             if (animatVal8.speed == 0f)
             {
                 animatStates(animatVal8);
+                a = rand.Next(0, Obj8Sound.Length);
                 SoundManager.instance.PlayOne(Obj8Sound[a]);
             }
 
@@ -272,11 +274,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object9"))
 		{
-			a = rand.Next(0, Obj9Sound.Length);
 
 			if (animatVal9.speed == 0f)
 			{
 				animatStates(animatVal9);
+				a = rand.Next(0, Obj9Sound.Length);
 				SoundManager.instance.PlayOne(Obj9Sound[a]);
 			}
 
@@ -289,11 +291,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object10"))
 		{
-			a = rand.Next(0, Obj10Sound.Length);
 
 			if (animatVal10.speed == 0f)
 			{
 				animatStates(animatVal10);
+				a = rand.Next(0, Obj10Sound.Length);
 				SoundManager.instance.PlayOne(Obj10Sound[a]);
 			}
 
@@ -306,11 +308,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object11"))
 		{
-			a = rand.Next(0, Obj11Sound.Length);
 
 			if (animatVal11.speed == 0f)
 			{
 				animatStates(animatVal11);
+				a = rand.Next(0, Obj11Sound.Length);
 				SoundManager.instance.PlayOne(Obj11Sound[a]);
 			}
 
@@ -323,11 +325,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object12"))
 		{
-			a = rand.Next(0, Obj12Sound.Length);
 
 			if (animatVal12.speed == 0f)
 			{
 				animatStates(animatVal12);
+				a = rand.Next(0, Obj12Sound.Length);
 				SoundManager.instance.PlayOne(Obj12Sound[a]);
 			}
 
@@ -340,11 +342,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object13"))
 		{
-			a = rand.Next(0, Obj13Sound.Length);
 
 			if (animatVal13.speed == 0f)
 			{
 				animatStates(animatVal13);
+				a = rand.Next(0, Obj13Sound.Length);
 				SoundManager.instance.PlayOne(Obj13Sound[a]);
 			}
 
@@ -357,11 +359,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object14"))
 		{
-			a = rand.Next(0, Obj14Sound.Length);
 
 			if (animatVal14.speed == 0f)
 			{
 				animatStates(animatVal14);
+				a = rand.Next(0, Obj14Sound.Length);
 				SoundManager.instance.PlayOne(Obj14Sound[a]);
 			}
 
@@ -374,11 +376,11 @@ public class InstrumentView : MonoBehaviour
 
 		else if (tagName.Equals("Object15"))
 		{
-			a = rand.Next(0, Obj15Sound.Length);
 
 			if (animatVal15.speed == 0f)
 			{
 				animatStates(animatVal15);
+				a = rand.Next(0, Obj15Sound.Length);
 				SoundManager.instance.PlayOne(Obj15Sound[a]);
 			}
 

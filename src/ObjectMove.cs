@@ -43,7 +43,7 @@ public class ObjectMove : MonoBehaviour
     /// </summary>
     string[] AnimalObjectVal = new string[]{"사자","원숭이","닭","양","오리","돼지","곰","뱀","코끼리","개구리","소","고양이","개","부엉이","코뿔소"};
     string[] AnimalObjectEngVal = new string[]{"Lion","Monkey","Chicken","sheep","Duck","Pig","Bear","Snake","Elephant","Frog","Cow","cat","dog","Owl","Rhinoceros"};
-    string[] AnimalObjectChVal = new string[] { "狮子", "动物", "鸡", "羊", "鸭子", "猪只", "熊", "蛇", "大象", "青蛙", "乳牛", "うし", "小狗", "猫头鹰", "犀牛" };
+    string[] AnimalObjectChVal = new string[] { "狮子", "猴子", "鸡", "羊", "鸭子", "猪只", "熊", "蛇", "大象", "青蛙", "乳牛", "猫", "小狗", "猫头鹰", "犀牛" };
     string[] AnimalObjectJpVal = new string[] { "ライオン", "サル", "ニワトリ", "羊ひつじ", "カモ", "ブタ", "クマ", "ヘビ", "ゾウ", "カエル", "乳牛", "猫", "犬", "フクロウ", "サイ" };
 
     /// <summary>

@@ -112,21 +112,25 @@ public class ThingView : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Index of the clip that the moving item plays, so that its stop names the same clip.
+    /// </summary>
+    int RandIndex;
+
     public void SetNowStage(string tagName)
     {
-        int RandIndex;
         // A new generator is made per tap; created in quick succession they can share a time-based
         // seed and give the same pick.
         System.Random rnd = new System.Random();
 
         if (tagName.Equals("Object1"))
         {
-            RandIndex = rnd.Next(0, Obj1Sound.Length);
             // Animator speed is the only play state kept: 0 means idle, any other value means
             // playing.
             if (animatVal.speed == 0)
             {
                 animatStates(animatVal);
+                RandIndex = rnd.Next(0, Obj1Sound.Length);
                 // The effects switch only gates the sound; the animation still starts when effects
                 // are off.
                 SoundManager.instance.PlayOne(Obj1Sound[RandIndex]);
@@ -141,10 +145,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object2"))
         {
-            RandIndex = rnd.Next(0, Obj2Sound.Length);
             if (animatVal2.speed == 0)
             {
                 animatStates(animatVal2);
+                RandIndex = rnd.Next(0, Obj2Sound.Length);
                 SoundManager.instance.PlayOne(Obj2Sound[RandIndex]);
             }
             else if (animatVal2.speed != 0)
@@ -155,10 +159,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object3"))
         {
-            RandIndex = rnd.Next(0, Obj3Sound.Length);
             if (animatVal3.speed == 0)
             {
                 animatStates(animatVal3);
+                RandIndex = rnd.Next(0, Obj3Sound.Length);
                 SoundManager.instance.PlayOne(Obj3Sound[RandIndex]);
             }
             else if (animatVal3.speed != 0)
@@ -169,10 +173,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object4"))
         {
-            RandIndex = rnd.Next(0, Obj4Sound.Length);
             if (animatVal4.speed == 0)
             {
                 animatStates(animatVal4);
+                RandIndex = rnd.Next(0, Obj4Sound.Length);
                 SoundManager.instance.PlayOne(Obj4Sound[RandIndex]);
             }
             else if (animatVal4.speed != 0)
@@ -183,10 +187,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object5"))
         {
-            RandIndex = rnd.Next(0, Obj5Sound.Length);
             if (animatVal5.speed == 0)
             {
                 animatStates(animatVal5);
+                RandIndex = rnd.Next(0, Obj5Sound.Length);
                 SoundManager.instance.PlayOne(Obj5Sound[RandIndex]);
             }
             else if (animatVal5.speed != 0)
@@ -197,10 +201,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object6"))
         {
-            RandIndex = rnd.Next(0, Obj6Sound.Length);
             if (animatVal6.speed == 0)
             {
                 animatStates(animatVal6);
+                RandIndex = rnd.Next(0, Obj6Sound.Length);
                 SoundManager.instance.PlayOne(Obj6Sound[RandIndex]);
             }
             else if (animatVal6.speed != 0)
@@ -211,10 +215,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object7"))
         {
-            RandIndex = rnd.Next(0, Obj7Sound.Length);
             if (animatVal7.speed == 0)
             {
                 animatStates(animatVal7);
+                RandIndex = rnd.Next(0, Obj7Sound.Length);
                 SoundManager.instance.PlayOne(Obj7Sound[RandIndex]);
             }
             else if (animatVal7.speed != 0)
@@ -225,10 +229,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object8"))
         {
-            RandIndex = rnd.Next(0, Obj8Sound.Length);
             if (animatVal8.speed == 0)
             {
                 animatStates(animatVal8);
+                RandIndex = rnd.Next(0, Obj8Sound.Length);
                 SoundManager.instance.PlayOne(Obj8Sound[RandIndex]);
             }
             else if (animatVal8.speed != 0)
@@ -239,10 +243,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object9"))
         {
-            RandIndex = rnd.Next(0, Obj9Sound.Length);
             if (animatVal9.speed == 0)
             {
                 animatStates(animatVal9);
+                RandIndex = rnd.Next(0, Obj9Sound.Length);
                 SoundManager.instance.PlayOne(Obj9Sound[RandIndex]);
             }
             else if (animatVal9.speed != 0)
@@ -253,10 +257,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object10"))
         {
-            RandIndex = rnd.Next(0, Obj10Sound.Length);
             if (animatVal10.speed == 0)
             {
                 animatStates(animatVal10);
+                RandIndex = rnd.Next(0, Obj10Sound.Length);
                 SoundManager.instance.PlayOne(Obj10Sound[RandIndex]);
             }
             else if (animatVal10.speed != 0)
@@ -267,10 +271,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object11"))
         {
-            RandIndex = rnd.Next(0, Obj11Sound.Length);
             if (animatVal11.speed == 0)
             {
                 animatStates(animatVal11);
+                RandIndex = rnd.Next(0, Obj11Sound.Length);
                 SoundManager.instance.PlayOne(Obj11Sound[RandIndex]);
             }
             else if (animatVal11.speed != 0)
@@ -281,10 +285,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object12"))
         {
-            RandIndex = rnd.Next(0, Obj12Sound.Length);
             if (animatVal12.speed == 0)
             {
                 animatStates(animatVal12);
+                RandIndex = rnd.Next(0, Obj12Sound.Length);
                 SoundManager.instance.PlayOne(Obj12Sound[RandIndex]);
             }
             else if (animatVal12.speed != 0)
@@ -295,10 +299,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object13"))
         {
-            RandIndex = rnd.Next(0, Obj13Sound.Length);
             if (animatVal13.speed == 0)
             {
                 animatStates(animatVal13);
+                RandIndex = rnd.Next(0, Obj13Sound.Length);
                 SoundManager.instance.PlayOne(Obj13Sound[RandIndex]);
             }
             else if (animatVal13.speed != 0)
@@ -309,10 +313,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object14"))
         {
-            RandIndex = rnd.Next(0, Obj14Sound.Length);
             if (animatVal14.speed == 0)
             {
                 animatStates(animatVal14);
+                RandIndex = rnd.Next(0, Obj14Sound.Length);
                 SoundManager.instance.PlayOne(Obj14Sound[RandIndex]);
             }
             else if (animatVal14.speed != 0)
@@ -323,10 +327,10 @@ public class ThingView : MonoBehaviour
         }
         else if (tagName.Equals("Object15"))
         {
-            RandIndex = rnd.Next(0, Obj15Sound.Length);
             if (animatVal15.speed == 0)
             {
                 animatStates(animatVal15);
+                RandIndex = rnd.Next(0, Obj15Sound.Length);
                 SoundManager.instance.PlayOne(Obj15Sound[RandIndex]);
             }
             else if (animatVal15.speed != 0)

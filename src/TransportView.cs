@@ -85,26 +85,30 @@ public class TransportView : MonoBehaviour
     }
 
 
+    /// <summary>
+    /// Index of the clip that the moving object plays, so that its stop names the same clip.
+    /// </summary>
+    int rndValue;
+
     //오브젝트의 이름에 따른 함수지정
     public void SetNowStage(string tagName)
     {
 
         //클릭시 오브젝트의 상태에따른 애니메이터 실행 및 정지, 사운드 실행 및 정지
         System.Random rnd = new System.Random();
-        int rndValue;
         
         {
             if (tagName.Equals("Object1"))
             {
-                // Next(0, Length) gives 0 to Length-1, for example 0, 1 or 2 for three clips. An
-                // empty array gives 0 and the index below throws, so each array needs at least one
-                // clip.
-                rndValue = rnd.Next(0, Obj1Sound.Length);
                 // Speed 0 means idle, so start the animation and play a clip. Any other speed
                 // means this is the second tap, so stop both.
                 if (animatVal.speed == 0)
                 {
                     animatStates(animatVal);
+                    // Next(0, Length) gives 0 to Length-1, for example 0, 1 or 2 for three clips.
+                    // An empty array gives 0 and the index below throws, so each array needs at
+                    // least one clip.
+                    rndValue = rnd.Next(0, Obj1Sound.Length);
                     SoundManager.instance.PlayOne(Obj1Sound[rndValue]);
                 }
                 else
@@ -120,10 +124,10 @@ public class TransportView : MonoBehaviour
             {
                 // Object2 to Object15 repeat the same toggle with their own animator and clip
                 // array. A collider name matching none of the branches does nothing.
-                rndValue = rnd.Next(0, Obj2Sound.Length);
                 if (animatVal2.speed == 0)
                 {
                     animatStates(animatVal2);
+                    rndValue = rnd.Next(0, Obj2Sound.Length);
                     SoundManager.instance.PlayOne(Obj2Sound[rndValue]);
                 }
                 else
@@ -134,10 +138,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object3"))
             {
-                rndValue = rnd.Next(0, Obj3Sound.Length); 
                 if (animatVal3.speed == 0)
                 {
                     animatStates(animatVal3);
+                    rndValue = rnd.Next(0, Obj3Sound.Length);
                     SoundManager.instance.PlayOne(Obj3Sound[rndValue]);
                 }
                 else
@@ -148,10 +152,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object4"))
             {
-                rndValue = rnd.Next(0, Obj4Sound.Length);
                 if (animatVal4.speed == 0)
                 {
                     animatStates(animatVal4);
+                    rndValue = rnd.Next(0, Obj4Sound.Length);
                     SoundManager.instance.PlayOne(Obj4Sound[rndValue]);
                 }
                 else
@@ -162,10 +166,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object5"))
             {
-                rndValue = rnd.Next(0, Obj5Sound.Length);
                 if (animatVal5.speed == 0)
                 {
                     animatStates(animatVal5);
+                    rndValue = rnd.Next(0, Obj5Sound.Length);
                     SoundManager.instance.PlayOne(Obj5Sound[rndValue]);
                 }
                 else
@@ -176,10 +180,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object6"))
             {
-                rndValue = rnd.Next(0, Obj6Sound.Length);
                 if (animatVal6.speed == 0)
                 {
                     animatStates(animatVal6);
+                    rndValue = rnd.Next(0, Obj6Sound.Length);
                     SoundManager.instance.PlayOne(Obj6Sound[rndValue]);
                 }
                 else
@@ -190,10 +194,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object7"))
             {
-                rndValue = rnd.Next(0, Obj7Sound.Length);
                 if (animatVal7.speed == 0)
                 {
                     animatStates(animatVal7);
+                    rndValue = rnd.Next(0, Obj7Sound.Length);
                     SoundManager.instance.PlayOne(Obj7Sound[rndValue]);
                 }
                 else
@@ -204,10 +208,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object8"))
             {
-                rndValue = rnd.Next(0, Obj8Sound.Length);
                 if (animatVal8.speed == 0)
                 {
                     animatStates(animatVal8);
+                    rndValue = rnd.Next(0, Obj8Sound.Length);
                     SoundManager.instance.PlayOne(Obj8Sound[rndValue]);
                 }
                 else
@@ -218,10 +222,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object9"))
             {
-                rndValue = rnd.Next(0, Obj9Sound.Length);
                 if (animatVal9.speed == 0)
                 {
                     animatStates(animatVal9);
+                    rndValue = rnd.Next(0, Obj9Sound.Length);
                     SoundManager.instance.PlayOne(Obj9Sound[rndValue]);
                 }
                 else
@@ -232,10 +236,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object10"))
             {
-                rndValue = rnd.Next(0, Obj10Sound.Length);
                 if (animatVal10.speed == 0)
                 {
                     animatStates(animatVal10);
+                    rndValue = rnd.Next(0, Obj10Sound.Length);
                     SoundManager.instance.PlayOne(Obj10Sound[rndValue]);
                 }
                 else
@@ -246,10 +250,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object11"))
             {
-                rndValue = rnd.Next(0, Obj11Sound.Length);
                 if (animatVal11.speed == 0)
                 {
                     animatStates(animatVal11);
+                    rndValue = rnd.Next(0, Obj11Sound.Length);
                     SoundManager.instance.PlayOne(Obj11Sound[rndValue]);
                 }
                 else
@@ -260,10 +264,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object12"))
             {
-                rndValue = rnd.Next(0, Obj12Sound.Length);
                 if (animatVal12.speed == 0)
                 {
                     animatStates(animatVal12);
+                    rndValue = rnd.Next(0, Obj12Sound.Length);
                     SoundManager.instance.PlayOne(Obj12Sound[rndValue]);
                 }
                 else
@@ -274,10 +278,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object13"))
             {
-                rndValue = rnd.Next(0, Obj13Sound.Length);
                 if (animatVal13.speed == 0)
                 {
                     animatStates(animatVal13);
+                    rndValue = rnd.Next(0, Obj13Sound.Length);
                     SoundManager.instance.PlayOne(Obj13Sound[rndValue]);
                 }
                 else
@@ -288,10 +292,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object14"))
             {
-                rndValue = rnd.Next(0, Obj14Sound.Length);
                 if (animatVal14.speed == 0)
                 {
                     animatStates(animatVal14);
+                    rndValue = rnd.Next(0, Obj14Sound.Length);
                     SoundManager.instance.PlayOne(Obj14Sound[rndValue]);
                 }
                 else
@@ -302,10 +306,10 @@ public class TransportView : MonoBehaviour
             }
             else if (tagName.Equals("Object15"))
             {
-                rndValue = rnd.Next(0, Obj15Sound.Length);
                 if (animatVal15.speed == 0)
                 {
                     animatStates(animatVal15);
+                    rndValue = rnd.Next(0, Obj15Sound.Length);
                     SoundManager.instance.PlayOne(Obj15Sound[rndValue]);
                 }
                 else

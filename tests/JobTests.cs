@@ -51,13 +51,19 @@ public class JobTests : SceneTest
         foreach (var category in AppScene.Categories)
         {
             Open(category, 3);
-            Printed();
-            Run("tap Object3");
-            Assert.Equal(1, Figure(category, 3).speed);
-            Assert.Contains("sound: objAudioSource plays " + category + "3_", Printed());
-            Run("tap Object3");
-            Assert.Equal(0, Figure(category, 3).speed);
-            Assert.False(SoundManager.instance.objAudioSource.isPlaying);
+            // The clip is drawn at random, so a few rounds: the stop names the clip that played.
+            for (int round = 0; round < 3; round++)
+            {
+                Printed();
+                Run("tap Object3");
+                Assert.Equal(1, Figure(category, 3).speed);
+                var played = Printed().Trim();
+                Assert.StartsWith("sound: objAudioSource plays " + category + "3_", played);
+                Run("tap Object3");
+                Assert.Equal(0, Figure(category, 3).speed);
+                Assert.False(SoundManager.instance.objAudioSource.isPlaying);
+                Assert.EndsWith(" " + SoundManager.instance.objAudioSource.clip.name, played);
+            }
         }
     }
 

@@ -79,6 +79,8 @@ public class RuleTests : SceneTest
     [InlineData("ko", "Instrument", 2, "실로폰", "Instrument2_ko")]
     [InlineData("eng", "Transport", 4, "Rocket", "Transport4_en")]
     [InlineData("ch", "Thing", 5, "铅笔", "Thing5_zh")]
+    [InlineData("ch", "Animal", 2, "猴子", "Animal2_zh")]
+    [InlineData("ch", "Animal", 12, "猫", "Animal12_zh")]
     [InlineData("jp", "Animal", 3, "ニワトリ", "Animal3_ja")]
     public void The_name_and_the_spoken_clip_follow_the_language(string code, string category, int item, string name, string clip)
     {
