@@ -126,7 +126,7 @@ public class InstrumentView : MonoBehaviour
     /// <summary>
     /// Index of the clip drawn when an object starts, kept so that its stop names the same clip.
     /// </summary>
-    int a;
+    int soundIndex;
 
     /// <summary>
     /// An animator speed of 0 starts that object; any other speed stops it.
@@ -142,14 +142,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal.speed == 0f)
             {
                 animatStates(animatVal);
-                a = rand.Next(0, Obj1Sound.Length);
-                SoundManager.instance.PlayOne(Obj1Sound[a]);
+                soundIndex = rand.Next(0, Obj1Sound.Length);
+                SoundManager.instance.PlayOne(Obj1Sound[soundIndex]);
             }
 
             else
             {
                 animatVal.speed = 0f;
-                SoundManager.instance.StopSound(Obj1Sound[a]);
+                SoundManager.instance.StopSound(Obj1Sound[soundIndex]);
             }
         }
 
@@ -159,14 +159,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal2.speed == 0f)
             {
                 animatStates(animatVal2);
-                a = rand.Next(0, Obj2Sound.Length);
-                SoundManager.instance.PlayOne(Obj2Sound[a]);
+                soundIndex = rand.Next(0, Obj2Sound.Length);
+                SoundManager.instance.PlayOne(Obj2Sound[soundIndex]);
             }
 
             else
             {
                 animatVal2.speed = 0f;
-                SoundManager.instance.StopSound(Obj2Sound[a]);
+                SoundManager.instance.StopSound(Obj2Sound[soundIndex]);
             }
         }
 
@@ -176,14 +176,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal3.speed == 0f)
             {
                 animatStates(animatVal3);
-                a = rand.Next(0, Obj3Sound.Length);
-                SoundManager.instance.PlayOne(Obj3Sound[a]);
+                soundIndex = rand.Next(0, Obj3Sound.Length);
+                SoundManager.instance.PlayOne(Obj3Sound[soundIndex]);
             }
 
             else
             {
                 animatVal3.speed = 0f;
-                SoundManager.instance.StopSound(Obj3Sound[a]);
+                SoundManager.instance.StopSound(Obj3Sound[soundIndex]);
             }
         }
 
@@ -193,14 +193,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal4.speed == 0f)
             {
                 animatStates(animatVal4);
-                a = rand.Next(0, Obj4Sound.Length);
-                SoundManager.instance.PlayOne(Obj4Sound[a]);
+                soundIndex = rand.Next(0, Obj4Sound.Length);
+                SoundManager.instance.PlayOne(Obj4Sound[soundIndex]);
             }
 
             else
             {
                 animatVal4.speed = 0f;
-                SoundManager.instance.StopSound(Obj4Sound[a]);
+                SoundManager.instance.StopSound(Obj4Sound[soundIndex]);
             }
         }
 
@@ -210,14 +210,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal5.speed == 0f)
             {
                 animatStates(animatVal5);
-                a = rand.Next(0, Obj5Sound.Length);
-                SoundManager.instance.PlayOne(Obj5Sound[a]);
+                soundIndex = rand.Next(0, Obj5Sound.Length);
+                SoundManager.instance.PlayOne(Obj5Sound[soundIndex]);
             }
 
             else
             {
                 animatVal5.speed = 0f;
-                SoundManager.instance.StopSound(Obj5Sound[a]);
+                SoundManager.instance.StopSound(Obj5Sound[soundIndex]);
             }
         }
 
@@ -227,14 +227,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal6.speed == 0f)
             {
                 animatStates(animatVal6);
-                a = rand.Next(0, Obj6Sound.Length);
-                SoundManager.instance.PlayOne(Obj6Sound[a]);
+                soundIndex = rand.Next(0, Obj6Sound.Length);
+                SoundManager.instance.PlayOne(Obj6Sound[soundIndex]);
             }
 
             else
             {
                 animatVal6.speed = 0f;
-                SoundManager.instance.StopSound(Obj6Sound[a]);
+                SoundManager.instance.StopSound(Obj6Sound[soundIndex]);
             }
         }
 
@@ -244,14 +244,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal7.speed == 0f)
             {
                 animatStates(animatVal7);
-                a = rand.Next(0, Obj7Sound.Length);
-                SoundManager.instance.PlayOne(Obj7Sound[a]);
+                soundIndex = rand.Next(0, Obj7Sound.Length);
+                SoundManager.instance.PlayOne(Obj7Sound[soundIndex]);
             }
 
             else
             {
                 animatVal7.speed = 0f;
-                SoundManager.instance.StopSound(Obj7Sound[a]);
+                SoundManager.instance.StopSound(Obj7Sound[soundIndex]);
             }
         }
 
@@ -261,14 +261,14 @@ public class InstrumentView : MonoBehaviour
             if (animatVal8.speed == 0f)
             {
                 animatStates(animatVal8);
-                a = rand.Next(0, Obj8Sound.Length);
-                SoundManager.instance.PlayOne(Obj8Sound[a]);
+                soundIndex = rand.Next(0, Obj8Sound.Length);
+                SoundManager.instance.PlayOne(Obj8Sound[soundIndex]);
             }
 
             else
             {
                 animatVal8.speed = 0f;
-                SoundManager.instance.StopSound(Obj8Sound[a]);
+                SoundManager.instance.StopSound(Obj8Sound[soundIndex]);
             }
         }
 
@@ -278,14 +278,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal9.speed == 0f)
 			{
 				animatStates(animatVal9);
-				a = rand.Next(0, Obj9Sound.Length);
-				SoundManager.instance.PlayOne(Obj9Sound[a]);
+				soundIndex = rand.Next(0, Obj9Sound.Length);
+				SoundManager.instance.PlayOne(Obj9Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal9.speed = 0f;
-				SoundManager.instance.StopSound(Obj9Sound[a]);
+				SoundManager.instance.StopSound(Obj9Sound[soundIndex]);
 			}
 		}
 
@@ -295,14 +295,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal10.speed == 0f)
 			{
 				animatStates(animatVal10);
-				a = rand.Next(0, Obj10Sound.Length);
-				SoundManager.instance.PlayOne(Obj10Sound[a]);
+				soundIndex = rand.Next(0, Obj10Sound.Length);
+				SoundManager.instance.PlayOne(Obj10Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal10.speed = 0f;
-				SoundManager.instance.StopSound(Obj10Sound[a]);
+				SoundManager.instance.StopSound(Obj10Sound[soundIndex]);
 			}
 		}
 
@@ -312,14 +312,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal11.speed == 0f)
 			{
 				animatStates(animatVal11);
-				a = rand.Next(0, Obj11Sound.Length);
-				SoundManager.instance.PlayOne(Obj11Sound[a]);
+				soundIndex = rand.Next(0, Obj11Sound.Length);
+				SoundManager.instance.PlayOne(Obj11Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal11.speed = 0f;
-				SoundManager.instance.StopSound(Obj11Sound[a]);
+				SoundManager.instance.StopSound(Obj11Sound[soundIndex]);
 			}
 		}
 
@@ -329,14 +329,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal12.speed == 0f)
 			{
 				animatStates(animatVal12);
-				a = rand.Next(0, Obj12Sound.Length);
-				SoundManager.instance.PlayOne(Obj12Sound[a]);
+				soundIndex = rand.Next(0, Obj12Sound.Length);
+				SoundManager.instance.PlayOne(Obj12Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal12.speed = 0f;
-				SoundManager.instance.StopSound(Obj12Sound[a]);
+				SoundManager.instance.StopSound(Obj12Sound[soundIndex]);
 			}
 		}
 
@@ -346,14 +346,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal13.speed == 0f)
 			{
 				animatStates(animatVal13);
-				a = rand.Next(0, Obj13Sound.Length);
-				SoundManager.instance.PlayOne(Obj13Sound[a]);
+				soundIndex = rand.Next(0, Obj13Sound.Length);
+				SoundManager.instance.PlayOne(Obj13Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal13.speed = 0f;
-				SoundManager.instance.StopSound(Obj13Sound[a]);
+				SoundManager.instance.StopSound(Obj13Sound[soundIndex]);
 			}
 		}
 
@@ -363,14 +363,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal14.speed == 0f)
 			{
 				animatStates(animatVal14);
-				a = rand.Next(0, Obj14Sound.Length);
-				SoundManager.instance.PlayOne(Obj14Sound[a]);
+				soundIndex = rand.Next(0, Obj14Sound.Length);
+				SoundManager.instance.PlayOne(Obj14Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal14.speed = 0f;
-				SoundManager.instance.StopSound(Obj14Sound[a]);
+				SoundManager.instance.StopSound(Obj14Sound[soundIndex]);
 			}
 		}
 
@@ -380,14 +380,14 @@ public class InstrumentView : MonoBehaviour
 			if (animatVal15.speed == 0f)
 			{
 				animatStates(animatVal15);
-				a = rand.Next(0, Obj15Sound.Length);
-				SoundManager.instance.PlayOne(Obj15Sound[a]);
+				soundIndex = rand.Next(0, Obj15Sound.Length);
+				SoundManager.instance.PlayOne(Obj15Sound[soundIndex]);
 			}
 
 			else
 			{
 				animatVal15.speed = 0f;
-				SoundManager.instance.StopSound(Obj15Sound[a]);
+				SoundManager.instance.StopSound(Obj15Sound[soundIndex]);
 			}
 		}
     }
