@@ -169,66 +169,66 @@ public class ObjectSound : MonoBehaviour
         // The returned name is also used as a scene object name, so each category root must be
         // named exactly "AnimalObject", "InstrumentObject", "TransportObject" or "ThingObject" and
         // be active, because GameObject.Find skips inactive objects.
-        string tmp = GetNowStageName();
+        string now = GetNowStageName();
         // Maps child "ObjectN" under "ViewObject" to index N-1, e.g. "Object3" gives 2. The first
         // active child wins, and a missing child throws at the .transform access.
-        if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object1").gameObject.activeInHierarchy)
+        if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object1").gameObject.activeInHierarchy)
         {
             nowStage = 0;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object2").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object2").gameObject.activeInHierarchy)
         {
             nowStage = 1;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object3").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object3").gameObject.activeInHierarchy)
         {
             nowStage = 2;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object4").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object4").gameObject.activeInHierarchy)
         {
             nowStage = 3;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object5").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object5").gameObject.activeInHierarchy)
         {
             nowStage = 4;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object6").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object6").gameObject.activeInHierarchy)
         {
             nowStage = 5;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object7").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object7").gameObject.activeInHierarchy)
         {
             nowStage = 6;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object8").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object8").gameObject.activeInHierarchy)
         {
             nowStage = 7;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object9").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object9").gameObject.activeInHierarchy)
         {
             nowStage = 8;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object10").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object10").gameObject.activeInHierarchy)
         {
             nowStage = 9;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object11").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object11").gameObject.activeInHierarchy)
         {
             nowStage = 10;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object12").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object12").gameObject.activeInHierarchy)
         {
             nowStage = 11;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object13").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object13").gameObject.activeInHierarchy)
         {
             nowStage = 12;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object14").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object14").gameObject.activeInHierarchy)
         {
             nowStage = 13;
         }
-        else if (GameObject.Find(tmp).transform.Find("ViewObject").transform.Find("Object15").gameObject.activeInHierarchy)
+        else if (GameObject.Find(now).transform.Find("ViewObject").transform.Find("Object15").gameObject.activeInHierarchy)
         {
             nowStage = 14;
         }
