@@ -121,7 +121,7 @@ public class ObjectMove : MonoBehaviour
     public void OnAnswerCanvas()
     {
         SoundManager.instance.PlayClick();
-        AnswerText.GetComponent<Text>().text = SetAnswer();
+        AnswerText.text = SetAnswer();
         AnswerCanvas.SetActive(true);
         // Object sound and animations stop while the name is shown. SetAnswer has already
         // refreshed nowStageName, so AnimatorInitial freezes the animators of the current view.

@@ -76,7 +76,7 @@ public class ThingView : MonoBehaviour
         RaycastHit2D hit = Physics2D.Raycast(touchpos, Vector2.zero, 0.0f);
 
         // No taps are handled while the answer canvas is shown.
-        if (Input.GetMouseButtonDown(0) && hit.collider != (null) && !AnswerCanvas.activeInHierarchy)
+        if (Input.GetMouseButtonDown(0) && hit.collider != null && !AnswerCanvas.activeInHierarchy)
         {
             // The collider's object name, not its tag, picks the item, so colliders must be named
             // "Object1" to "Object15"; other names are ignored.
